@@ -92,6 +92,17 @@ namespace vj_genericnet
             }
         }
 
+        private unsafe void DestroyWrapper()
+        {
+            GenericWrapper* wrapper = m_genericWrapper;
+            if (wrapper != null)
+            {
+                NativeModule.DestroyGenericWrapper(wrapper);
+                NativeModule.delete((void*)wrapper);
+            }
+            m_genericWrapper = null;
+        }
+
         public void Dispose()
         {
             Dispose(true);
