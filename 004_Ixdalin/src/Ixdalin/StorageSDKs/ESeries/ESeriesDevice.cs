@@ -56,16 +56,16 @@ namespace Ixdalin.StorageSDKs.ESeries
 		public unsafe void disconnect()
 		{
 			// Reads the session pointer at offset 12; it assumes m_client is not null.
-			uint sessionData = (uint)(*(int*)((uint)this.m_client + 12U));
-			if (sessionData != 0U)
+			byte* sessionData = *(byte**)((byte*)this.m_client + 12U);
+			if (sessionData != null)
 			{
-				uint ptr = sessionData;
-				uint data = (uint)(*(int*)(ptr + 16U));
-				if (0U != data)
+				byte* ptr = sessionData;
+				byte* data = *(byte**)(ptr + 16U);
+				if (null != data)
 				{
 					// Clears the stored pointer after release so disconnecting twice does nothing.
 					Module1.atx(data + 32U);
-					*(int*)((uint)ptr + 16U) = 0;
+					*(byte**)(ptr + 16U) = null;
 				}
 			}
 		}
@@ -79,7 +79,7 @@ namespace Ixdalin.StorageSDKs.ESeries
 			if (Module1.akq(client, false))
 			{
 				// The byte at offset 144 of the Client holds the dual-controller flag.
-				result = (*(byte*)((uint)client + 144U) != 0);
+				result = (*((byte*)client + 144U) != 0);
 				return true;
 			}
 			result = false;
