@@ -84,7 +84,7 @@ namespace ArraySdk
         /// <summary>(Re)loads the arrays from arrays.txt beside the program.</summary>
         public static void Load()
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "arrays.txt");
+            string file = Path.Combine(Path.GetDirectoryName(typeof(ArrayNetwork).Assembly.Location), "arrays.txt");
             if (!File.Exists(file))
             {
                 throw new ArrayException("No arrays can be searched for: " + file + " is missing.");

@@ -113,7 +113,7 @@ public class IxdalinTests
         Assert.False(device.setIscsiPort(port));
         Assert.Equal("'fe80::1' is not an IPv4 address.", device.getLastError());
         port.subnetMask = "255.255.0.0";
-        port.ip = "127.0.12.2";
+        port.ip = "127.0.102.2";
         Assert.True(device.setIscsiPort(port));
         Assert.True(device.getPortInformation(out ports));
         Assert.Equal("255.255.0.0", ports.iscsiPort[1].subnetMask);

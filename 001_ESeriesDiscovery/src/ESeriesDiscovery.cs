@@ -239,6 +239,18 @@ namespace ESeriesDiscovery
                     lvi.SubItems.Add(das.ipv4ConnectionPossible ? tr("Online") : tr("Restrained"));
                     m_detectedSAListView.Items.Add(lvi);
                 }
+                mapRows(sa);
+            }
+            m_detectedSAListView.EndUpdate();
+            // Only Refresh and Close are re-enabled here; the per-array buttons follow the
+            // selection.
+            m_buttonRefresh.Enabled = true;
+            m_buttonClose.Enabled = true;
+        }
+
+        //--------------------------------------------------
+        private void mapRows(List<DiscoveredStorage> sa)
+        {
                 // Rebuild m_detectedSA row by row, matching on address. Each match is removed from
                 // sa so two entries with the same address map to two different rows. The break
                 // keeps the removal from disturbing the running foreach. This empties the caller's
@@ -256,12 +268,6 @@ namespace ESeriesDiscovery
                         }
                     }
                 }
-            }
-            m_detectedSAListView.EndUpdate();
-            // Only Refresh and Close are re-enabled here; the per-array buttons follow the
-            // selection.
-            m_buttonRefresh.Enabled = true;
-            m_buttonClose.Enabled = true;
         }
 
         //--------------------------------------------------
@@ -364,6 +370,8 @@ namespace ESeriesDiscovery
             {
                 m_detectedSAListView.ListViewItemSorter = new StringComparer(e.Column, m_detectedSAListView.Sorting);
             }
+            // The rows moved: m_detectedSA follows them, so row i still describes m_detectedSA[i].
+            mapRows(new List<DiscoveredStorage>(m_detectedSA));
             m_detectedSAListView.Visible = true;
         }
 
@@ -545,6 +553,10 @@ namespace ESeriesDiscovery
                 if (cd.Device != null)
                 {
                     m_connections[ip] = cd.Device;
+                    if (c_runMode == RunMode.Test)
+                    {
+                        new TestDialog(cd.Device).ShowDialog();
+                    }
                 }
                 else
                 {

@@ -29,7 +29,7 @@ namespace ESeriesDiscovery
         private void InitializeComponent()
         {
             this.m_labelName = new System.Windows.Forms.Label();
-            this.m_textboxName = new ESeriesDiscovery.SATextBox();
+            this.m_textboxName = new global::ESeriesDiscovery.SATextBox();
             this.m_buttonOK = new System.Windows.Forms.Button();
             this.m_buttonCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
