@@ -81,7 +81,12 @@ static class Ui
 
     public static T Get<T>(object owner, string field)
     {
-        return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy).GetValue(owner);
+        Type type = owner.GetType();
+        while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+        {
+            type = type.BaseType;
+        }
+        return (T)type.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 
     public static void Click(object owner, string button)
