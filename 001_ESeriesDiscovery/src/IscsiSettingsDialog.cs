@@ -19,18 +19,14 @@ namespace ESeriesDiscovery
         protected override bool Apply(object port, string ip, string subnetMask, string gateway)
         {
             ISCSIInterface iscsi = (ISCSIInterface)port;
-            string[] old = { iscsi.ip, iscsi.subnetMask, iscsi.gatewayip };
+            if (!m_info.esd.setIscsiPort(new ISCSIInterface { channel = iscsi.channel, ip = ip, subnetMask = subnetMask, gatewayip = gateway }))
+            {
+                return false;
+            }
             iscsi.ip = ip;
             iscsi.subnetMask = subnetMask;
             iscsi.gatewayip = gateway;
-            if (m_info.esd.setIscsiPort(iscsi))
-            {
-                return true;
-            }
-            iscsi.ip = old[0];
-            iscsi.subnetMask = old[1];
-            iscsi.gatewayip = old[2];
-            return false;
+            return true;
         }
     }
 }

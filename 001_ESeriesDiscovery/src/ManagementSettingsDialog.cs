@@ -30,18 +30,14 @@ namespace ESeriesDiscovery
         protected override bool Apply(object port, string ip, string subnetMask, string gateway)
         {
             ManagementInterface mgmt = (ManagementInterface)port;
-            string[] old = { mgmt.ip, mgmt.subnetMask, mgmt.gatewayip };
+            if (!m_info.esd.setManagementPort(new ManagementInterface { channel = mgmt.channel, ip = ip, subnetMask = subnetMask, gatewayip = gateway }))
+            {
+                return false;
+            }
             mgmt.ip = ip;
             mgmt.subnetMask = subnetMask;
             mgmt.gatewayip = gateway;
-            if (m_info.esd.setManagementPort(mgmt))
-            {
-                return true;
-            }
-            mgmt.ip = old[0];
-            mgmt.subnetMask = old[1];
-            mgmt.gatewayip = old[2];
-            return false;
+            return true;
         }
 
         /// <summary>

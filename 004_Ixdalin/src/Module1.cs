@@ -91,63 +91,51 @@ internal partial class Module1
 		delete(sessionHandle - 32);
 	}
 
+	/// <summary>Runs one call on the Client's session; true when the array did it.</summary>
+	static unsafe bool step(Client* client, Action<ArraySession> call)
+	{
+		try
+		{
+			call(Session(client));
+			return true;
+		}
+		catch (ArrayException)
+		{
+			return false;
+		}
+	}
+
 	/// <summary>
 	/// Reads the array's state into the Client (the dual-controller byte); true when that worked.
 	/// The stand-in always answers with its current state, so refresh changes nothing.
 	/// </summary>
 	internal static unsafe bool akq(Client* client, bool refresh)
 	{
-		try
+		int controllers = 0;
+		bool ok = step(client, session => controllers = session.ReadState());
+		if (ok)
 		{
-			*((byte*)client + 144) = (byte)(Session(client).ReadState() == 2 ? 1 : 0);
-			return true;
+			*((byte*)client + 144) = (byte)(controllers == 2 ? 1 : 0);
 		}
-		catch (ArrayException)
-		{
-			return false;
-		}
+		return ok;
 	}
 
 	/// <summary>Soft reset, first step: stops I/O on the array.</summary>
 	internal static unsafe bool als(Client* client)
 	{
-		try
-		{
-			Session(client).Quiesce();
-			return true;
-		}
-		catch (ArrayException)
-		{
-			return false;
-		}
+		return step(client, session => session.Quiesce());
 	}
 
 	/// <summary>Soft reset, second step: resets the given controller.</summary>
 	internal static unsafe bool alp(Client* client, uint controller)
 	{
-		try
-		{
-			Session(client).ResetController((int)controller);
-			return true;
-		}
-		catch (ArrayException)
-		{
-			return false;
-		}
+		return step(client, session => session.ResetController((int)controller));
 	}
 
 	/// <summary>Soft reset, last step: resumes I/O.</summary>
 	internal static unsafe bool ale(Client* client)
 	{
-		try
-		{
-			Session(client).Resume();
-			return true;
-		}
-		catch (ArrayException)
-		{
-			return false;
-		}
+		return step(client, session => session.Resume());
 	}
 
 	/// <summary>
