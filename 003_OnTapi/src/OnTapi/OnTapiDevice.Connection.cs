@@ -29,7 +29,7 @@ namespace OnTapi
         /// <returns>an instance of ConnectionResult indicating whether the connection was successful or why it failed</returns>
         public unsafe ConnectionResult connect(String ip, String user, String password)
         {
-            disconnect();
+            closeServer();
             NetAPIServer* server;
             ConnectionResult result1 = takeResult(NativeMethods.na_server_open(m_system, ip, user, password, &server));
             m_server = server;
@@ -47,8 +47,8 @@ namespace OnTapi
             return takeResult(NativeMethods.taoAddIqns(m_system, (String[])deviceIqns.ToArray(typeof(String)), map, replayIqn));
         }
 
-        /// <summary>Disconnects and frees what the device holds.</summary>
-        private unsafe void destroy()
+        /// <summary>Disconnects and frees the server connection.</summary>
+        private unsafe void closeServer()
         {
             NetAPIServer* server = m_server;
             disconnect();
@@ -56,6 +56,12 @@ namespace OnTapi
             {
                 NativeMethods.delete(server);
             }
+        }
+
+        /// <summary>Disconnects and frees what the device holds.</summary>
+        private unsafe void destroy()
+        {
+            closeServer();
             if (m_system != null)
             {
                 NativeMethods.delete(m_system);
