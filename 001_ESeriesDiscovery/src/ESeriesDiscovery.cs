@@ -251,23 +251,23 @@ namespace ESeriesDiscovery
         //--------------------------------------------------
         private void mapRows(List<DiscoveredStorage> sa)
         {
-                // Rebuild m_detectedSA row by row, matching on address. Each match is removed from
-                // sa so two entries with the same address map to two different rows. The break
-                // keeps the removal from disturbing the running foreach. This empties the caller's
-                // list.
-                m_detectedSA.Clear();
-                foreach (ListViewItem lvi in m_detectedSAListView.Items)
+            // Rebuild m_detectedSA row by row, matching on address. Each match is removed from
+            // sa so two entries with the same address map to two different rows. The break
+            // keeps the removal from disturbing the running foreach. This empties the caller's
+            // list.
+            m_detectedSA.Clear();
+            foreach (ListViewItem lvi in m_detectedSAListView.Items)
+            {
+                foreach (DiscoveredStorage das in sa)
                 {
-                    foreach (DiscoveredStorage das in sa)
+                    if (lvi.SubItems[0].Text == das.ip)
                     {
-                        if (lvi.SubItems[0].Text == das.ip)
-                        {
-                            m_detectedSA.Add(das);
-                            sa.Remove(das);
-                            break;
-                        }
+                        m_detectedSA.Add(das);
+                        sa.Remove(das);
+                        break;
                     }
                 }
+            }
         }
 
         //--------------------------------------------------
