@@ -341,8 +341,8 @@ namespace ESeriesDiscovery
         //--------------------------------------------------
         private void m_detectedSAListView_ColumnClick(object sender, ColumnClickEventArgs e)
         {
-            // Hidden while the sorter is swapped so the re-sort is not drawn row by row.
-            m_detectedSAListView.Visible = false;
+            // Drawing is held while the sorter is swapped so the re-sort is not drawn row by row.
+            m_detectedSAListView.BeginUpdate();
             // Clicking the sorted column again toggles the direction. A new column always starts
             // descending.
             if (m_sortedListViewColumn == e.Column)
@@ -372,7 +372,7 @@ namespace ESeriesDiscovery
             }
             // The rows moved: m_detectedSA follows them, so row i still describes m_detectedSA[i].
             mapRows(new List<DiscoveredStorage>(m_detectedSA));
-            m_detectedSAListView.Visible = true;
+            m_detectedSAListView.EndUpdate();
         }
 
         //--------------------------------------------------
