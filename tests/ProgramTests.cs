@@ -191,7 +191,7 @@ public class ProgramTests : IDisposable
         Assert.Equal("new", ArrayNetwork.Arrays[0].Password);
     }
 
-    // Job 8: the self test, in the dialog the Test run mode opens.
+    // Job 8: the self test, in the dialog the Test run mode opens; Back waits for its outcome.
     [Fact]
     public void TestDialogShowsTheSelfTestOutcome()
     {
@@ -199,8 +199,15 @@ public class ProgramTests : IDisposable
         {
             ESeriesDevice device = new ESeriesDevice();
             Assert.True(device.connect(array.Ip, array.Password));
-            TestDialog dialog = Ui.Do(() => { TestDialog shown = new TestDialog(device); shown.Show(); return shown; });
-            string output = Ui.WaitFor(() => Ui.Get<TextBox>(dialog, "m_textBoxOutput").Text, "the test's outcome");
+            TestDialog dialog;
+            // While the array's lock is held, its self test waits.
+            lock (array)
+            {
+                dialog = Ui.Do(() => { TestDialog shown = new TestDialog(device); shown.Show(); return shown; });
+                Assert.False(Ui.Do(() => Ui.Get<Button>(dialog, "m_buttonCancel").Enabled));
+            }
+            Ui.WaitFor(() => Ui.Get<Button>(dialog, "m_buttonCancel").Enabled, "the test's outcome");
+            string output = Ui.Do(() => Ui.Get<TextBox>(dialog, "m_textBoxOutput").Text);
             Assert.Equal(array.Name == "Array-One" ? "Finished successfully." : "Self test failed: iSCSI host port 4 has no link.\n", output);
             Ui.Do(() => dialog.Dispose());
         }

@@ -18,6 +18,7 @@ namespace ESeriesDiscovery
         private System.Windows.Forms.Button m_buttonCancel;
         private string m_ip;
         private ESeriesDevice m_esd;
+        private string m_password;
 
         //--------------------------------------------------
         static public string tr(String text)
@@ -44,6 +45,9 @@ namespace ESeriesDiscovery
             m_buttonOK.Enabled = false;
             m_buttonCancel.Enabled = false;
             m_textboxPassword.Enabled = false;
+            // Read here on the UI thread: connect runs on a worker thread and must not touch the
+            // controls.
+            m_password = m_textboxPassword.Text;
             Thread connectThread = new Thread(connect);
             connectThread.Start();
         }
@@ -149,7 +153,7 @@ namespace ESeriesDiscovery
             // failed one is never reused.
             m_esd = new ESeriesDevice();
             bool success = true;
-            if (!m_esd.connect(m_ip, m_textboxPassword.Text))
+            if (!m_esd.connect(m_ip, m_password))
             {
                 success = false;
             }

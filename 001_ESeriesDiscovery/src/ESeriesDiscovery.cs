@@ -378,20 +378,20 @@ namespace ESeriesDiscovery
         //--------------------------------------------------
         private class StatusCheckThread
         {
-            public delegate void StatusCheckEvent(int index, bool connected);
+            public delegate void StatusCheckEvent(DiscoveredStorage das, bool connected);
 
             string m_ip;
             string m_password;
-            int m_index;
+            DiscoveredStorage m_das;
 
             public event StatusCheckEvent StatusCheckFinished;
 
             //--------------------------------------------------
-            public StatusCheckThread(int index, string ip, string password)
+            public StatusCheckThread(DiscoveredStorage das, string ip, string password)
             {
                 m_ip = ip;
                 m_password = password;
-                m_index = index;
+                m_das = das;
             }
 
             //--------------------------------------------------
@@ -400,28 +400,31 @@ namespace ESeriesDiscovery
                 ESeriesDevice esd = new ESeriesDevice();
                 if (StatusCheckFinished != null)
                 {
-                    StatusCheckFinished(m_index, esd.connect(m_ip, m_password));
+                    StatusCheckFinished(m_das, esd.connect(m_ip, m_password));
                 }
+                // The connection only tested the address, so it is ended and released.
+                esd.Dispose();
             }
         }
 
         //--------------------------------------------------
-        private void StatusCheckReceived(int index, bool connected)
+        private void StatusCheckReceived(DiscoveredStorage das, bool connected)
         {
             EventHandler eh = delegate(object sender, EventArgs e)
             {
-                StatusCheckReceivedSync(index, connected);
+                StatusCheckReceivedSync(das, connected);
             };
 
             BeginInvoke(eh);
         }
 
         //--------------------------------------------------
-        private void StatusCheckReceivedSync(int index, bool connected)
+        private void StatusCheckReceivedSync(DiscoveredStorage das, bool connected)
         {
-            // The list may have been refilled or shortened since the check started, so stale
-            // indexes are ignored.
-            if (m_detectedSAListView.Items.Count > index && m_detectedSA.Count > index)
+            // The list may have been re-sorted, refilled or shortened since the check started, so
+            // the row is found by its array, and an array no longer listed is ignored.
+            int index = m_detectedSA.IndexOf(das);
+            if (m_detectedSAListView.Items.Count > index && index >= 0)
             {
                 ListViewItem lvi = m_detectedSAListView.Items[index];
                 if (connected)
@@ -525,7 +528,7 @@ namespace ESeriesDiscovery
                                 lvi.SubItems[2].Text = tr("Requesting...");
                                 // The password is read from the old connection so the check can
                                 // reconnect without asking again.
-                                StatusCheckThread state = new StatusCheckThread(i, ipNew, esd.getPassword());
+                                StatusCheckThread state = new StatusCheckThread(das, ipNew, esd.getPassword());
                                 state.StatusCheckFinished += StatusCheckReceived;
                                 Thread stateThread = new Thread(state.Run);
                                 stateThread.Start();

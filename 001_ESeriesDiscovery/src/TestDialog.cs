@@ -29,7 +29,8 @@ namespace ESeriesDiscovery
         {
             base.OnLoad(e);
             // The test runs off the UI thread; connectSync receives the outcome through
-            // BeginInvoke.
+            // BeginInvoke. Back stays disabled until then, so the dialog cannot close under it.
+            m_buttonCancel.Enabled = false;
             Thread thConnect = new Thread(connect);
             thConnect.Start();
         }
