@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Runtime.InteropServices;
 
 namespace OnTapi
 {
@@ -62,6 +63,10 @@ namespace OnTapi
         private unsafe void destroy()
         {
             closeServer();
+            if (m_mappingprogressparam.IsAllocated)
+            {
+                m_mappingprogressparam.Free();
+            }
             if (m_system != null)
             {
                 NativeMethods.delete(m_system);

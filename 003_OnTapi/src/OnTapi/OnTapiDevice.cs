@@ -15,6 +15,8 @@ namespace OnTapi
         private ProgressCallbackHandler m_progresshandler;
         private MappingProgressCallbackHandler m_mappingprogresshandler;
         private AddOutputCallbackHandler m_outputhandler;
+        /* Handle to this object that the mapping callback receives; destroy frees it. */
+        private GCHandle m_mappingprogressparam;
 
         /* Pointer to the NetApp system and server in unmanaged code (C++). */
         private unsafe NetAPIServer* m_server;
@@ -261,8 +263,13 @@ namespace OnTapi
             // mapping callback already finds it.
             m_mappingprogresshandler = handler;
             // A normal GCHandle keeps this object reachable while native code holds the pointer;
-            // each call allocates a new handle.
-            IntPtr p = GCHandle.ToIntPtr(GCHandle.Alloc(this));
+            // each call replaces the handle of the call before, which is freed.
+            if (m_mappingprogressparam.IsAllocated)
+            {
+                m_mappingprogressparam.Free();
+            }
+            m_mappingprogressparam = GCHandle.Alloc(this);
+            IntPtr p = GCHandle.ToIntPtr(m_mappingprogressparam);
             void* cotd = p.ToPointer();
             NetAppSystem* pTemp = m_system;
             // A static method is used as the native function pointer, so no delegate instance has
